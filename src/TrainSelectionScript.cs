@@ -78,7 +78,6 @@ public class TrainSelectionScript : MonoBehaviour
             // Hides the price label's parent, not just the text.
             coinsRequired.transform.parent.transform.gameObject.SetActive(false);
 
-            MyStoreHandler.myStoreInstance.setTotalCoins((totalEarned_Coins) - MyStoreHandler.myStoreInstance.returnCostOfProduct(CurrentTrainNumber));
             coinsRequired.text = MyStoreHandler.myStoreInstance.returnCostOfProduct(CurrentTrainNumber).ToString();
         }
         else
